@@ -21,6 +21,7 @@ public class Bunker : MonoBehaviour
         {
             gamecontroller.oro -= 10;
             progress++;
+            gamecontroller.Dinerrro();
         }
     }
     void Start()
@@ -31,10 +32,10 @@ public class Bunker : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Both branches hide the menu, so selecting the bunker never shows it.
+        // The menu shows while the bunker is selected.
         if (selected)
         {
-            menu.SetActive(false);
+            menu.SetActive(true);
         }
         else
         {

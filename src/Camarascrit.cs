@@ -83,7 +83,7 @@ public class Camarascrit : MonoBehaviour
             transform.LookAt(fpoint2.transform);
             canmove = false;
         }
-        else if (mousecontroller.selctedobj == mousecontroller.fundidora)
+        else if (mousecontroller.selctedobj == mousecontroller.lumberjackobj)
         {
             transform.position = Vector3.MoveTowards(transform.position, lpoint.transform.position, Time.deltaTime * spd);
             transform.LookAt(lpoint1.transform);
@@ -98,8 +98,7 @@ public class Camarascrit : MonoBehaviour
         else if (mousecontroller.selctedobj == mousecontroller.bunker)
         {
             transform.position = Vector3.MoveTowards(transform.position, bpoint.transform.position, Time.deltaTime * spd);
-            // Bunker view looks at the launch pad's target, npoint1.
-            transform.LookAt(npoint1.transform);
+            transform.LookAt(bpoint1.transform);
             canmove = false;
         }
         else

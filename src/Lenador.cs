@@ -69,8 +69,8 @@ public class Lenador : MonoBehaviour
                         woodinpocket++;
                         // Setting scale 0.5 hands the tree to Arbolitous regrowth.
                         nearesttree.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                        // This decrements the local counter, not the Gamecontroller one.
-                        numberoftrees--;
+                        // The shared tree count, which Arbolitous raises again on regrowth.
+                        gamecontroller.numberoftrees--;
                         treetokill++;
                     }
                 }

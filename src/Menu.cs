@@ -34,5 +34,6 @@ public class Menu : MonoBehaviour
     }
     private void Salir()
     {
+        Application.Quit();
     }
 }

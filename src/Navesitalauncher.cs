@@ -21,6 +21,7 @@ public class Navesitalauncher : MonoBehaviour
         {
             gamecontroller.oro -= 10;
             progreso++;
+            gamecontroller.Dinerrro();
         }
     }
     void Start()

@@ -1,7 +1,7 @@
 /*
  * A solar building that fills a charge from the current sun energy, adding sunenergy/slow each
- * frame. Each time the charge passes 100 it counts one barrel and restarts from zero. Its progress
- * bar is spawned as a child and scaled to the charge.
+ * frame. Each time the charge passes 100 it counts one barrel, hands one energy to the world and
+ * restarts from zero. Its progress bar is spawned as a child and scaled to the charge.
  */
 using UnityEngine;
 
@@ -32,6 +32,7 @@ public class PanelS : MonoBehaviour
         if (energy > 100)
         {
             barrel++;
+            WC.ChangeEnergy(1);
             // Resetting to zero discards any overflow above 100.
             energy = 0;
         }
