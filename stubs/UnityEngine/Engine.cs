@@ -131,16 +131,19 @@ namespace UnityEngine
             }
             return true;
         }
-        static void Send(GameObject gameObject, string name, object argument = null)
+        // True when some script of the object has the method.
+        internal static bool Send(GameObject gameObject, string name, object argument = null)
         {
+            bool received = false;
             foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().ToList())
             {
-                Call(script, name, argument);
+                received |= Call(script, name, argument);
             }
+            return received;
         }
 
         // An object with a Renderer is a box: its position plus or minus half its scale.
-        internal static IEnumerable<GameObject> Boxes()
+        internal static List<GameObject> Boxes()
         {
             return objects.Where(o => o.activeInHierarchy && o.GetComponent<Renderer>() != null).ToList();
         }
@@ -203,7 +206,7 @@ namespace UnityEngine
 
         static void Collisions()
         {
-            List<GameObject> boxes = Boxes().ToList();
+            List<GameObject> boxes = Boxes();
             var now = new HashSet<(GameObject, GameObject)>();
             for (int i = 0; i < boxes.Count; i++)
             {

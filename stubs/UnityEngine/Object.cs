@@ -183,12 +183,7 @@ namespace UnityEngine
         // Calls the method of that name, public or private, on every script of this object.
         public void SendMessage(string methodName, object value = null)
         {
-            bool received = false;
-            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
-            {
-                received |= Engine.Call(script, methodName, value);
-            }
-            if (!received)
+            if (!Engine.Send(this, methodName, value))
             {
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
             }
