@@ -78,7 +78,8 @@ public static class Program
         return "[" + Engine.scene + "] " + string.Join(" | ", Object.FindObjectsOfType<Text>().Select(t => t.text).Where(t => t != ""));
     }
 
-    static GameObject Named(string name)
+    /// <summary>The active object of that name, else an inactive one, else null.</summary>
+    public static GameObject Named(string name)
     {
         return GameObject.Find(name) ?? Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject).FirstOrDefault(o => o.name == name);
     }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -31,6 +30,6 @@ public abstract class Play
 
     protected static GameObject Named(string name)
     {
-        return Object.FindObjectsOfType<Transform>(true).First(t => t.name == name).gameObject;
+        return Program.Named(name);
     }
 }
