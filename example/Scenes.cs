@@ -156,8 +156,12 @@ public static class Scenes
         mousecontroller.backbutton = Hidden("backbutton", canvas);
         mousecontroller.plataformadelanzamiento = navecita.gameObject;
         mousecontroller.bunker = bunker.gameObject;
-        // Raycast reads the mask's value as the ray's length.
-        mousecontroller.selctablelayers = 1000;
+        // Only the ground and the buildings can be picked.
+        foreach (GameObject seleccionable in new[] { terreno, fundidora.gameObject, minana.gameObject, lumberjack.gameObject, navecita.gameObject, bunker.gameObject })
+        {
+            seleccionable.layer = 8;
+        }
+        mousecontroller.selctablelayers = 1 << 8;
         mousecontroller.fundidora = fundidora;
         mousecontroller.minana = minana;
         mousecontroller.navecita = navecita;

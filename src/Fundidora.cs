@@ -71,13 +71,13 @@ public class Fundidora : MonoBehaviour
         {
             materiales.transform.localScale = Vector3.zero;
         }
-        // If burningtrees is null the else branch dereferences it and throws.
-        if(burningtrees != null)
+        // The burning-trees bar is optional; with no wood it is hidden.
+        if(burningtrees != null && gamecontroller.wood > 0)
         {
             float cantiquemamastardue = 10 * gamecontroller.wood / 400;
             burningtrees.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
         }
-        else
+        else if (burningtrees != null)
         {
             burningtrees.transform.localScale = Vector3.zero;
         }

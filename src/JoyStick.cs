@@ -34,12 +34,12 @@ public class JoyStick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
             float px = Input.mousePosition.x - mainpot.x;
             float py = Input.mousePosition.y - mainpot.y;
             lm = Mathf.Sqrt(px * px + py * py);
-            if (px > 0 && py > 0)
+            if (px >= 0 && py >= 0)
             {
                 sn = 1;
                 ar = 0;
             }
-            if (px < 0 && py > 0)
+            if (px < 0 && py >= 0)
             {
                 sn = -1;
                 ar = 180;
@@ -49,14 +49,14 @@ public class JoyStick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
                 sn = -1;
                 ar = 180;
             }
-            if (px > 0 && py < 0)
+            if (px >= 0 && py < 0)
             {
                 sn = 1;
                 ar = 360;
             }
             // Asin alone only covers -90..90 degrees, so the sign flip and offset map each
             // quadrant onto 0..360. Example: px=-3, py=4 gives asin(0.8)=53.13, times -1 plus 180
-            // = 126.87. On an axis (px or py exactly 0) sn stays 0 and dir collapses to ar.
+            // = 126.87. The axes go with the quadrant that follows them anticlockwise.
             dir = Mathf.Asin(py / lm) * sn * Mathf.Rad2Deg + ar; 
             xp = Mathf.Cos(dir * Mathf.Deg2Rad);
             yp = Mathf.Sin(dir * Mathf.Deg2Rad);

@@ -75,6 +75,10 @@ public class Lenador : MonoBehaviour
                     }
                 }
             } 
+            else
+            {
+                treetokill++;
+            }
         }
         else
         {

@@ -57,7 +57,7 @@ public class Lenador20 : MonoBehaviour
         {
             // backpack 0 would divide by zero, but this only runs with wood in the pocket, which
             // needs backpack at least 1.
-            float cantiquemamastardue = 5 * woodinpocket / backpack;
+            float cantiquemamastardue = 5f * woodinpocket / backpack;
             woodbar.transform.localScale = new Vector3(cantiquemamastardue, 1.5f, 1);
         }
         else
@@ -96,13 +96,16 @@ public class Lenador20 : MonoBehaviour
     }
     /// <summary>
     /// Talado is not called by the shown code, so it likely comes from the talando animation event.
-    /// It assumes closestEnemy is not null.
+    /// It assumes closestEnemy is not null, and counts only a standing tree.
     /// </summary>
     void Talado()
     {
-        closestEnemy.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-        gamecontroller.numberoftrees--;
-        woodinpocket++;
+        if (closestEnemy.transform.localScale == new Vector3(2f, 2f, 2f))
+        {
+            closestEnemy.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+            gamecontroller.numberoftrees--;
+            woodinpocket++;
+        }
     }
     private void OnCollisionStay(Collision collision)
     {

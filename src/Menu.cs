@@ -9,20 +9,20 @@ public class Menu : MonoBehaviour
 {
     public bool juegoencurso;
     public GameObject advertencia;
-    public bool nomeimporta = true;
+    public bool nomeimporta;
     private void Nomeimportalapartida()
     {
         nomeimporta = true;
     }
     private void Juegonuevo()
     {
-        // Shows the warning but still loads when nomeimporta is true, which is the default.
+        // With a game in progress it only warns, until Nomeimportalapartida.
         if (juegoencurso)
         {
             advertencia.SetActive(true);
         }
         
-        if (nomeimporta)
+        if (nomeimporta || !juegoencurso)
         {
             nomeimporta = false;
             SceneManager.LoadScene("juegodesdearriba");

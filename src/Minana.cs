@@ -46,10 +46,12 @@ public class Minana : MonoBehaviour
     }
     public void Bettercars()
     {
-        // Bettercars costs nothing and only upgrades the single referenced cart.
-        if(carrito.maxgold < 300)
+        // Bettercars only upgrades the single referenced cart.
+        if(carrito.maxgold < 300 && gamecontroller.oro >= costocarritorrapido)
         {
+        gamecontroller.oro -= costocarritorrapido;
         carrito.maxgold += 10;
+        gamecontroller.Dinerrro();
         }
     }
     void Start()

@@ -26,9 +26,7 @@ public class Mousecontroller : MonoBehaviour
     {
         Ray clickray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
-        // The third argument is maxDistance, not a layer mask, so selctablelayers' value sets the
-        // ray length and every layer is hit.
-        if(Physics.Raycast(clickray, out hit, selctablelayers))
+        if(Physics.Raycast(clickray, out hit, Mathf.Infinity, selctablelayers))
         {
             // This local variable shadows the field; Selectedobject assigns the field.
             var selctedobj = hit.transform.gameObject;

@@ -17,7 +17,7 @@ public class Navesitalauncher : MonoBehaviour
 
     public void Oscte()
     {
-        if (gamecontroller.oro > 9)
+        if (gamecontroller.oro > 9 && progreso < 10)
         {
             gamecontroller.oro -= 10;
             progreso++;

@@ -9,7 +9,7 @@ public class Soyunamoneda : MonoBehaviour
     private float rttn;
     public float spd = 5;
     // Use this for initialization
-    void Start() { rttn = transform.localRotation.x; }
+    void Start() { rttn = transform.localEulerAngles.y; }
 
     // Update is called once per frame
     void Update() {

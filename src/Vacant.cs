@@ -51,7 +51,7 @@ public class Vacant : MonoBehaviour
             {
                 // The hovered lot hides its own marker, as WorldController also does by clearing
                 // activo on it.
-                if (WC.vacantobj != this)
+                if (WC.vacantobj != gameObject)
                 {
                     activo = true;
                 }
@@ -110,6 +110,13 @@ public class Vacant : MonoBehaviour
             WC.vacantobj = gameObject;
         }
 
+    }
+    void OnMouseExit()
+    {
+        if (WC.vacantobj == gameObject)
+        {
+            WC.vacantobj = null;
+        }
     }
 
     void OnDrawGizmos()

@@ -34,12 +34,10 @@ public class GoldTests : Play
     }
 
     [Fact]
-    public void Clicking_the_ground_clears_the_selection()
+    public void Clicking_a_tree_reaches_the_ground_and_selects_nothing()
     {
         Gamecontroller gamecontroller = Gold();
         Click("Arbol");
-        Assert.Equal("Arbol", gamecontroller.mousecontroller.selctedobj.name);
-        Run("mouse 480 311", "down", "up");
         Assert.True(gamecontroller.mousecontroller.selctedobj == null);
     }
 
@@ -74,11 +72,17 @@ public class GoldTests : Play
         Assert.Equal(new Vector3(worldx, 80, worldz), Camera.main.transform.position);
     }
 
-    [Fact]
-    public void Smelter_makes_gold_from_wood_and_ore_and_shows_it()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void Smelter_makes_gold_from_wood_and_ore_and_shows_it(bool burningbar)
     {
         Gamecontroller gamecontroller = Gold();
         Fundidora fundidora = Find<Fundidora>();
+        if (!burningbar)
+        {
+            fundidora.burningtrees = null;
+        }
         gamecontroller.wood = 10;
         fundidora.minerales = 2000;
         Run("frames 1");
@@ -116,7 +120,7 @@ public class GoldTests : Play
     }
 
     [Fact]
-    public void Mine_sells_four_more_carts_at_prices_rising_by_10_and_raises_the_cart_cap_to_300()
+    public void Mine_sells_four_more_carts_at_prices_rising_by_10_and_raises_the_cart_cap_to_300_for_2_gold_a_step()
     {
         Gamecontroller gamecontroller = Gold();
         Minana minana = Find<Minana>();
@@ -131,11 +135,13 @@ public class GoldTests : Play
         Assert.All(minana.carritos, carro => Assert.True(carro.activeSelf));
         minana.Mascarritos();
         Assert.Equal("Limite de mejoras alcanzado", minana.costootrocarrito.text);
+        gamecontroller.oro = 45;
         for (int i = 0; i < 25; i++)
         {
             minana.Bettercars();
         }
         Assert.Equal(300, minana.carrito.maxgold);
+        Assert.Equal(5, gamecontroller.oro);
     }
 
     [Fact]

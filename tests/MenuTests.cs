@@ -18,7 +18,6 @@ public class MenuTests : Play
         Scenes.Load("Menu");
         Menu menu = Find<Menu>();
         menu.juegoencurso = true;
-        menu.nomeimporta = false;
         Run("call Menu Juegonuevo");
         Assert.True(menu.advertencia.activeSelf);
         Assert.Equal("Menu", Engine.scene);

@@ -234,12 +234,12 @@ namespace UnityEngine
 
     public static class Physics
     {
-        // The nearest box that the ray enters within maxDistance.
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        // The nearest box on the mask's layers that the ray enters within maxDistance.
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask = ~0)
         {
             hitInfo = default;
             bool found = false;
-            foreach (GameObject box in Engine.Boxes())
+            foreach (GameObject box in Engine.Boxes().Where(b => (layerMask & 1 << b.layer) != 0))
             {
                 Vector3 centre = box.transform.position;
                 Vector3 half = Engine.Abs(box.transform.localScale) * 0.5f;

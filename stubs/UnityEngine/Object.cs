@@ -123,6 +123,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
+        public int layer;
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
         bool activeValue = true;
