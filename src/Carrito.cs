@@ -43,8 +43,8 @@ public class Carrito : MonoBehaviour
         }
         // Integer division before conversion: 99 ore gives 5*99/100 = 4, so the bar moves in whole
         // steps.
-        float cantiquemamastardue = 5 * cantoro / 100;
-        materialamount.transform.localScale = new Vector3(cantiquemamastardue,1.5f,1);
+        float barwidth = 5 * cantoro / 100;
+        materialamount.transform.localScale = new Vector3(barwidth,1.5f,1);
         materialbar.transform.position = this.transform.position + new Vector3(0, 7, 0);
     }
 }

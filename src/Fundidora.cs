@@ -64,8 +64,8 @@ public class Fundidora : MonoBehaviour
         if(minerales > 0)
         {
             // Integer math: under 200 ore gives width 0.
-            float cantiquemamastardue = 10 * minerales / 2000;
-            materiales.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
+            float barwidth = 10 * minerales / 2000;
+            materiales.transform.localScale = new Vector3(barwidth, 2, 1);
         }
         else
         {
@@ -74,8 +74,8 @@ public class Fundidora : MonoBehaviour
         // The burning-trees bar is optional; with no wood it is hidden.
         if(burningtrees != null && gamecontroller.wood > 0)
         {
-            float cantiquemamastardue = 10 * gamecontroller.wood / 400;
-            burningtrees.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
+            float barwidth = 10 * gamecontroller.wood / 400;
+            burningtrees.transform.localScale = new Vector3(barwidth, 2, 1);
         }
         else if (burningtrees != null)
         {
@@ -84,8 +84,8 @@ public class Fundidora : MonoBehaviour
         if (mitime > 0)
         {
             // Float math here: bar width is 10 times the fraction of the smelt cycle done.
-            float cantiquemamastardue = 10 * mitime / eficiencia;
-            productionbarbar.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
+            float barwidth = 10 * mitime / eficiencia;
+            productionbarbar.transform.localScale = new Vector3(barwidth, 2, 1);
         }
         else
         {

@@ -31,8 +31,8 @@ public class Gamecontroller : MonoBehaviour
         if(numberoftrees > 0)
         {
             // Integer math: 100 trees gives width 20, and at 0 the bar keeps its last width.
-            float cantiquemamastardue = 20 * numberoftrees / 100;
-            Worldbar.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
+            float barwidth = 20 * numberoftrees / 100;
+            Worldbar.transform.localScale = new Vector3(barwidth, 2, 1);
         }
         bolita.transform.localScale = new Vector3(vcc, vcc, vcc);
         // The marker moves toward the selected object's XZ at height 17 plus the bob offset.

@@ -34,8 +34,8 @@ public class Lenador : MonoBehaviour
     {
         if (woodinpocket > 0)
         {
-            float cantiquemamastardue = 5 * woodinpocket / backpack;
-            woodbar.transform.localScale = new Vector3(cantiquemamastardue, 1.5f, 1);
+            float barwidth = 5 * woodinpocket / backpack;
+            woodbar.transform.localScale = new Vector3(barwidth, 1.5f, 1);
         }
         else
         {

@@ -57,8 +57,8 @@ public class Lenador20 : MonoBehaviour
         {
             // backpack 0 would divide by zero, but this only runs with wood in the pocket, which
             // needs backpack at least 1.
-            float cantiquemamastardue = 5f * woodinpocket / backpack;
-            woodbar.transform.localScale = new Vector3(cantiquemamastardue, 1.5f, 1);
+            float barwidth = 5f * woodinpocket / backpack;
+            woodbar.transform.localScale = new Vector3(barwidth, 1.5f, 1);
         }
         else
         {

@@ -78,8 +78,8 @@ public class Lumberjack : MonoBehaviour
         if (wood > 0)
         {
             // Integer math: below 100 wood the width is 0.
-            float cantiquemamastardue = 20 * wood / 2000;
-            woodbar.transform.localScale = new Vector3(cantiquemamastardue, 2, 1);
+            float barwidth = 20 * wood / 2000;
+            woodbar.transform.localScale = new Vector3(barwidth, 2, 1);
         }
         else
         {
