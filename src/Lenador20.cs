@@ -13,10 +13,10 @@ public class Lenador20 : MonoBehaviour
     public GameObject lumberjackobj;
     public GameObject woodbackpack;
     public GameObject woodbar;
-    private float distanceToClosestEnemy;
-    private Arbolitous closestEnemy;
-    private Arbolitous[] allEnemies;
-    private Arbolitous currentEnemy;
+    private float distanceToClosestTree;
+    private Arbolitous closestTree;
+    private Arbolitous[] allTrees;
+    private Arbolitous currentTree;
     public int spd = 5;
     public int backpack;
     private int woodinpocket = 0;
@@ -35,13 +35,13 @@ public class Lenador20 : MonoBehaviour
         if (woodinpocket < backpack)
         {
             // Busca los arboles
-            FindClosestEnemy();
+            FindClosestTree();
             // Los concertra.
-            if (closestEnemy != null)
+            if (closestTree != null)
             {
                 // Moving before LookAt means the facing follows the new position.
-                transform.position = Vector3.MoveTowards(transform.position, closestEnemy.transform.position, Time.deltaTime * spd);
-                transform.LookAt(closestEnemy.transform.position);
+                transform.position = Vector3.MoveTowards(transform.position, closestTree.transform.position, Time.deltaTime * spd);
+                transform.LookAt(closestTree.transform.position);
             }
             // Un caso en especifico donde el arbol puede desaparece ya daño. solo evita que en este cado target no sea nulo y no haga errores.
 
@@ -66,50 +66,50 @@ public class Lenador20 : MonoBehaviour
         }
         woodbackpack.transform.position = this.transform.position + new Vector3(0, 7, 0);
     }
-    void FindClosestEnemy()
+    void FindClosestTree()
     {
         // Full scan every frame; cost grows with the number of trees.
-        distanceToClosestEnemy = Mathf.Infinity;
-        closestEnemy = null;
+        distanceToClosestTree = Mathf.Infinity;
+        closestTree = null;
         // busca los arboles en el escenario
-        allEnemies = FindObjectsOfType<Arbolitous>();
+        allTrees = FindObjectsOfType<Arbolitous>();
         // escanea los arboles
-        foreach (Arbolitous currentEnemy in allEnemies)
+        foreach (Arbolitous currentTree in allTrees)
         {
-            if(currentEnemy != null)
+            if(currentTree != null)
             {
                 //  cuando  encuentra un arbol revisa su distancia si es mejor 
-                float distanceToEnemy = (currentEnemy.transform.position - this.transform.position).sqrMagnitude;
+                float distanceToTree = (currentTree.transform.position - this.transform.position).sqrMagnitude;
                 // Squared distances are enough for comparison.
-                if (currentEnemy.transform.localScale == new Vector3(2f, 2f, 2f) && distanceToEnemy < distanceToClosestEnemy)
+                if (currentTree.transform.localScale == new Vector3(2f, 2f, 2f) && distanceToTree < distanceToClosestTree)
                 {
-                    distanceToClosestEnemy = distanceToEnemy;
-                    closestEnemy = currentEnemy;
+                    distanceToClosestTree = distanceToTree;
+                    closestTree = currentTree;
                 }
                 
             }
         }
-        if(closestEnemy != null)
+        if(closestTree != null)
         {
-            Debug.DrawLine(transform.position, closestEnemy.transform.position);
+            Debug.DrawLine(transform.position, closestTree.transform.position);
         }
     }
     /// <summary>
     /// Talado is not called by the shown code, so it likely comes from the talando animation event.
-    /// It assumes closestEnemy is not null, and counts only a standing tree.
+    /// It assumes closestTree is not null, and counts only a standing tree.
     /// </summary>
     void Talado()
     {
-        if (closestEnemy.transform.localScale == new Vector3(2f, 2f, 2f))
+        if (closestTree.transform.localScale == new Vector3(2f, 2f, 2f))
         {
-            closestEnemy.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+            closestTree.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             gamecontroller.numberoftrees--;
             woodinpocket++;
         }
     }
     private void OnCollisionStay(Collision collision)
     {
-        if(closestEnemy != null && collision.gameObject == closestEnemy.gameObject)
+        if(closestTree != null && collision.gameObject == closestTree.gameObject)
         {
             animlenador.SetTrigger("talando");
         }
