@@ -28,9 +28,7 @@ public class Mousecontroller : MonoBehaviour
         RaycastHit hit;
         if(Physics.Raycast(clickray, out hit, Mathf.Infinity, selctablelayers))
         {
-            // This local variable shadows the field; Selectedobject assigns the field.
-            var selctedobj = hit.transform.gameObject;
-            Selectedobject(selctedobj);
+            Selectedobject(hit.transform.gameObject);
         }
         else
         {
@@ -43,7 +41,7 @@ public class Mousecontroller : MonoBehaviour
     }
     public void Selectedobject(GameObject obj)
     {
-        UnityEngine.Debug.Log(obj);
+        Debug.Log(obj);
         selctedobj = obj;
     }
     public void Selectingtrue()

@@ -33,7 +33,7 @@ public class Vacant : MonoBehaviour
     void Update()
     {
 
-        ((Renderer)GetComponent<MeshRenderer>()).enabled = activo;
+        GetComponent<MeshRenderer>().enabled = activo;
 
         // Once a building is assigned, the lot stays occupied; no code here resets ocupated.
         if (assigned)

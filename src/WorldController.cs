@@ -260,7 +260,7 @@ public class WorldController : MonoBehaviour
     {
         materials += change;
         GameObject go = Instantiate(TXTUPDATE, maincanvas.transform);
-        Destroy(go.gameObject, 2);
+        Destroy(go, 2);
         go.GetComponent<Animator>().SetTrigger("Material");
         if (change >= 0)
         {
