@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Ore cart; Vueltacompletada is expected to be called when a lap ends, likely from an animation
-/// event.
+/// Ore cart; an animation event calls Vueltacompletada when a lap ends.
 /// </summary>
 public class Carrito : MonoBehaviour
 {

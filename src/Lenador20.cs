@@ -95,8 +95,8 @@ public class Lenador20 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Talado is not called by the shown code, so it likely comes from the talando animation event.
-    /// It assumes closestTree is not null, and counts only a standing tree.
+    /// Called by the talando animation's event. It assumes closestTree is not null, and counts only
+    /// a standing tree.
     /// </summary>
     void Talado()
     {

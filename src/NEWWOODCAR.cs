@@ -20,7 +20,7 @@ public class NEWWOODCAR : MonoBehaviour
     }
     /// <summary>
     /// Moves cargamento wood, then reloads it with everything left, so each call ships the previous
-    /// remainder. Likely an animation event.
+    /// remainder. Called by an animation event.
     /// </summary>
     public void Addwoodtofurnance()
     {   
