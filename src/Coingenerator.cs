@@ -25,8 +25,8 @@ public class Coingenerator : MonoBehaviour
             for (int i = 0; i <noc; i++)
             {
                 float x = Random.Range(cmx, cMx);
-                float y = Random.Range(cmz, cMz);
-                coinpotition = new Vector3(x, 0, y);
+                float z = Random.Range(cmz, cMz);
+                coinpotition = new Vector3(x, 0, z);
                 // Rotation is built from raw components, not angles; Unity normalises the
                 // quaternion, so these act as axis weights.
                 coins[i] = Instantiate(coinprefab, coinpotition, new Quaternion(-90, Random.Range(0, 10), 0, 100));
