@@ -24,10 +24,9 @@ public class Cameramovement : MonoBehaviour
     {
         if (jst.Pressed)
         {
-            Vector3 rag = new Vector3(jst.xp, 0, jst.yp) * jst.spd*spd;
             // Translate moves along the camera's local axes, and the clamp below then limits the
             // resulting world position.
-            transform.Translate(rag);
+            transform.Translate(new Vector3(jst.xp, 0, jst.yp) * jst.spd*spd);
             // y is reset to the starting height after every move.
             transform.position = new Vector3(Mathf.Clamp(transform.position.x, limitmin.position.x, limitmax.position.x), sy, Mathf.Clamp(transform.position.z, limitmin.position.z, limitmax.position.z));
         }

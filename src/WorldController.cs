@@ -175,8 +175,7 @@ public class WorldController : MonoBehaviour
     /// </summary>
     float Speed(float moveto)
     {
-        float speed = mt - wind;
-        return spd = speed / (tta * 30);
+        return spd = (mt - wind) / (tta * 30);
     }
     void Helth()
     {
